@@ -180,6 +180,11 @@ namespace Project1
 
         public void Comma_Click(object sender, RoutedEventArgs e)
         {
+            // An operand takes one decimal separator, so a second comma in it is ignored.
+            if ((firstnumber == null ? calculating.Text : secondnumber)?.Contains(",") == true)
+            {
+                return;
+            }
             calculating.Text = calculating.Text + ",";
             Functions.IsEnabled = false;
             if (firstnumber != null)
