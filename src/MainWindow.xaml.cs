@@ -32,6 +32,11 @@ namespace Project1
         public bool dec = false;
         public bool hex = false;
 
+        /// <summary>
+        /// The base of the number on the display: 2 after Bin, 16 after Hex, else 10.
+        /// </summary>
+        public int radix = 10;
+
         public MainWindow()
         {
             InitializeComponent();
@@ -366,7 +371,10 @@ namespace Project1
 
         public void Equally_Click(object sender, RoutedEventArgs e)
         {
-            double temp1 = Convert.ToDouble(firstnumber);
+            // A Bin or Hex result is read back in its own base. For example, Bin(10) and then "+1"
+            // gives 11.
+            double temp1 = radix == 10 ? Convert.ToDouble(firstnumber) : Convert.ToInt32(firstnumber, radix);
+            radix = 10;
             double temp2 = Convert.ToDouble(secondnumber);
             // These are separate ifs rather than else-ifs, so if several flags were set, the last
             // matching branch would decide the text.
@@ -430,6 +438,7 @@ namespace Project1
                 // Negative values come out in 32-bit two's complement, so -1 becomes thirty-two
                 // 1s. For example, 10 gives "1010".
                 calculating.Text = Convert.ToString(value, 2);
+                radix = 2;
             }
             if (dec)
             {
@@ -441,6 +450,7 @@ namespace Project1
                 int value = Convert.ToInt32(temp1);
                 // Hex digits are lower case: 255 gives "ff".
                 calculating.Text = Convert.ToString(value, 16);
+                radix = 16;
             }
             // The result becomes the left operand for the next function or operator.
             firstnumber = calculating.Text;
@@ -486,6 +496,7 @@ namespace Project1
             bin = false;
             dec = false;
             hex = false;
+            radix = 10;
             Functions.IsEnabled = false;
             Equally.IsEnabled = false;
             // After clearing, only digits are usable. Functions unlock with the first digit typed.
