@@ -429,28 +429,35 @@ namespace Project1
                 // Math.Log is the natural logarithm. For example, log(100) is about 4,605.
                 calculating.Text = String.Format("{0}", Math.Log(temp1));
             }
-            if (bin)
+            try
             {
-                // Convert.ToInt32 rounds to the nearest integer, with ties going to even: 2,5
-                // becomes 2 and 3,5 becomes 4. Values outside the int range throw
-                // OverflowException.
-                int value = Convert.ToInt32(temp1);
-                // Negative values come out in 32-bit two's complement, so -1 becomes thirty-two
-                // 1s. For example, 10 gives "1010".
-                calculating.Text = Convert.ToString(value, 2);
-                radix = 2;
+                if (bin)
+                {
+                    // Convert.ToInt32 rounds to the nearest integer, with ties going to even: 2,5
+                    // becomes 2 and 3,5 becomes 4. Values outside the int range, and NaN,
+                    // throw OverflowException, and the result shows NaN.
+                    int value = Convert.ToInt32(temp1);
+                    // Negative values come out in 32-bit two's complement, so -1 becomes thirty-two
+                    // 1s. For example, 10 gives "1010".
+                    calculating.Text = Convert.ToString(value, 2);
+                    radix = 2;
+                }
+                if (dec)
+                {
+                    int value = Convert.ToInt32(temp1);
+                    calculating.Text = Convert.ToString(value, 10);
+                }
+                if (hex)
+                {
+                    int value = Convert.ToInt32(temp1);
+                    // Hex digits are lower case: 255 gives "ff".
+                    calculating.Text = Convert.ToString(value, 16);
+                    radix = 16;
+                }
             }
-            if (dec)
+            catch (OverflowException)
             {
-                int value = Convert.ToInt32(temp1);
-                calculating.Text = Convert.ToString(value, 10);
-            }
-            if (hex)
-            {
-                int value = Convert.ToInt32(temp1);
-                // Hex digits are lower case: 255 gives "ff".
-                calculating.Text = Convert.ToString(value, 16);
-                radix = 16;
+                calculating.Text = String.Format("{0}", double.NaN);
             }
             // The result becomes the left operand for the next function or operator.
             firstnumber = calculating.Text;
