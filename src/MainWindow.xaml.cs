@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -40,6 +41,11 @@ namespace Project1
         public MainWindow()
         {
             InitializeComponent();
+            // The "," key is the decimal separator, so numbers are read and shown with it in every
+            // culture.
+            CultureInfo culture = (CultureInfo)CultureInfo.CurrentCulture.Clone();
+            culture.NumberFormat.NumberDecimalSeparator = ",";
+            CultureInfo.CurrentCulture = culture;
         }
 
         public void calculating_TextChanged(object sender, TextChangedEventArgs e)
