@@ -379,7 +379,9 @@ namespace Project1
         {
             // A Bin or Hex result is read back in its own base. For example, Bin(10) and then "+1"
             // gives 11.
-            double temp1 = radix == 10 ? Convert.ToDouble(firstnumber) : Convert.ToInt32(firstnumber, radix);
+            double temp1 = radix == 10
+                ? Convert.ToDouble(firstnumber)
+                : Convert.ToInt32(firstnumber, radix);
             radix = 10;
             double temp2 = Convert.ToDouble(secondnumber);
             // These are separate ifs rather than else-ifs, so if several flags were set, the last
